@@ -9,12 +9,12 @@ public class Game
 {
     public const string Usage = "usage: N [D A Space LeftShift] | enter NAME | stay NAME | land | click";
     public string Scene;
-    public List<GameObject> Objects;
+    private List<GameObject> Objects;
     public Dictionary<string, BoxCollider2D> Colliders;
     public GameObject Prota;
     public GameObject MainCamera;
     public GameObject Chucho;
-    public InicioJuego Menu;
+    private InicioJuego Menu;
 
     public static void Main()
     {

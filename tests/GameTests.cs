@@ -17,12 +17,7 @@ public class GameTests
 
     private static Game Zona1(params string[] lines)
     {
-        Game game = Play("click", "stay CambioZona34", "stay CambioZona35");
-        foreach (string line in lines)
-        {
-            game.Command(line);
-        }
-        return game;
+        return Play(["click", "stay CambioZona34", "stay CambioZona35", .. lines]);
     }
 
     private static float X(GameObject obj)

@@ -41,8 +41,8 @@ namespace UnityEngine
         {
             foreach (Component component in components.ToArray())
             {
-                MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (component is MonoBehaviour && method != null)
+                MethodInfo method = component is MonoBehaviour ? component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
+                if (method != null)
                 {
                     method.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
                 }
