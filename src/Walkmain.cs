@@ -160,7 +160,7 @@ public class Walkmain : MonoBehaviour
         if(collision.name =="ChuchoBody")
         {
             // The dog is reached in three stages: first contact moves it beside the player, the
-            // second ends the scene with the goodbye, the third arms that goodbye.
+            // second stops the camera and arms the goodbye, the third plays that goodbye.
             if(!HitChucho)
             {
                 if(ActionCam)
